@@ -8,7 +8,7 @@ public class UpdateHealth : MonoBehaviour {
 	public GameObject Goldbeard1;
 	public AudioClip DieBitch;
 	public ads_display ad_refer;
-	private goldbeards_movement refer;
+	private movement refer;
 	private bool ran_once;
 
 	public AudioClip fireDeathSound;

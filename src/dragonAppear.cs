@@ -22,15 +22,19 @@ public class dragonAppear : MonoBehaviour {
 	private float dir;
 	public AudioClip ping;
 
+	void Start(){
+		// Statics outlive a scene load, and an attack cut off by one leaves the flag set.
+		GlobalVars.dragon = false;
+	}
+
 	void Update(){
 
 		// The flag blocks new attacks until the coroutine clears it, so cycles never overlap.
 		if (GlobalVars.dragon == false) {
 			GlobalVars.dragon = true;
 
-			// Integer Range excludes 5, so this yields 0 to 4; 0 matches no case and reuses the
-			// previous spot and direction.
-			door = UnityEngine.Random.Range (0, 5);
+			// Integer Range excludes 5, so this yields one of the doors 1 to 4.
+			door = UnityEngine.Random.Range (1, 5);
 
 			if (door == 1) {
 				xCoord = -8;

@@ -3,7 +3,7 @@ using UnityEngine;
 public class kill_goldbeard : MonoBehaviour {
 
 	public Animator animPlayer;
-	public fireball_movement FB_move_ref;
+	public skull_fireball_movement FB_move_ref;
 
 	void Awake () {
 		animPlayer = GameObject.Find ("Goldbeard").GetComponent<Animator> ();

@@ -22,6 +22,8 @@ public class movement : MonoBehaviour {
 	void Awake(){
 
 		anim = gameObject.GetComponent<Animator> ();
+		// Statics outlive a scene load, so a level starts with the hero alive again.
+		GlobalVars.GBDead = false;
 
 	}
 	
