@@ -153,20 +153,9 @@ public class JobTests : Level {
 	[Fact]
 	public void A_stomp_breaks_a_skeleton_that_stands_again_later () {
 		GameObject hero = Hero ();
-		Obj ("Canvas").AddComponent<goldbeards_jump> ();
-		GameObject skeleton = Obj ("skeleton", "skeleton");
-		skeleton.AddComponent<Animator> ();
-		skeleton.AddComponent<AudioSource> ();
-		SkeletonWalk walk = skeleton.AddComponent<SkeletonWalk> ();
-		walk.leftX = -5;
-		walk.rightX = 5;
-		kill_skeleton kill = skeleton.AddComponent<kill_skeleton> ();
-		kill.time_dead = 1f;
-		kill.skeletons_body = Obj ("body");
-		kill.skeletons_body_prone = Obj ("body prone");
-		kill.skeletons_body_prone.SetActive (false);
-		kill.skeleton_head = Obj ("skull", "skeleton");
-		kill.skeleton_head.AddComponent<skeleton_hit_on_head> ().kill_skelly = kill;
+		kill_skeleton kill = Skeleton ();
+		GameObject skeleton = kill.gameObject;
+		SkeletonWalk walk = skeleton.GetComponent<SkeletonWalk> ();
 		Engine.Step (Frame);
 		Hit (kill.skeleton_head, hero);
 		Assert.True (hero.GetComponent<Rigidbody2D> ().velocity.y > 0);
@@ -185,9 +174,7 @@ public class JobTests : Level {
 
 	[Fact]
 	public void A_dragon_attack_runs_its_course_and_another_follows () {
-		dragonAppear lair = Obj ("dragon controller").AddComponent<dragonAppear> ();
-		lair.DragonPrefab = Engine.Prefab ("dragon");
-		lair.BreathPrefab = Engine.Prefab ("breath");
+		dragonAppear lair = Lair ();
 		Engine.Step (Frame);
 		GameObject dragon = GameObject.Find ("dragon(Clone)");
 		Assert.Equal (new Vector3 (lair.xCoord, lair.yCoord, 0), dragon.transform.position);
@@ -301,6 +288,9 @@ public class JobTests : Level {
 		Engine.Step (Frame);
 		Input.Press (KeyCode.Escape);
 		Engine.Step (Frame);
+		Assert.Equal ("levels_display_swipe", Engine.loadedScene);
+		Engine.loadedScene = null;
+		Obj ("menu button").AddComponent<backToMenu> ().pressExit ();
 		Assert.Equal ("levels_display_swipe", Engine.loadedScene);
 	}
 }

@@ -40,6 +40,34 @@ public abstract class Level {
 		return hero;
 	}
 
+	/// <summary>
+	/// A walking skeleton with its head, standing and prone bodies, and the Canvas that bounces the hero.
+	/// </summary>
+	protected static kill_skeleton Skeleton () {
+		Obj ("Canvas").AddComponent<goldbeards_jump> ();
+		GameObject skeleton = Obj ("skeleton", "skeleton");
+		skeleton.AddComponent<Animator> ();
+		skeleton.AddComponent<AudioSource> ();
+		SkeletonWalk walk = skeleton.AddComponent<SkeletonWalk> ();
+		walk.leftX = -5;
+		walk.rightX = 5;
+		kill_skeleton kill = skeleton.AddComponent<kill_skeleton> ();
+		kill.time_dead = 1f;
+		kill.skeletons_body = Obj ("body");
+		kill.skeletons_body_prone = Obj ("body prone");
+		kill.skeletons_body_prone.SetActive (false);
+		kill.skeleton_head = Obj ("skull", "skeleton");
+		kill.skeleton_head.AddComponent<skeleton_hit_on_head> ().kill_skelly = kill;
+		return kill;
+	}
+
+	protected static dragonAppear Lair () {
+		dragonAppear lair = Obj ("dragon controller").AddComponent<dragonAppear> ();
+		lair.DragonPrefab = Engine.Prefab ("dragon");
+		lair.BreathPrefab = Engine.Prefab ("breath");
+		return lair;
+	}
+
 	protected static Animator Anim (GameObject go) {
 		return go.GetComponent<Animator> ();
 	}
