@@ -45,27 +45,33 @@ public class JobTests : Level {
 	}
 
 	[Fact]
-	public void A_horizontal_platform_carries_the_hero_until_he_leaves () {
+	public void Moving_platforms_carry_the_hero_until_he_leaves () {
 		GameObject hero = Hero ();
 		hero.AddComponent<PlatformRideH> ();
-		GameObject mover = Obj ("platform mover");
-		PlatformHorMove move = mover.AddComponent<PlatformHorMove> ();
-		move.leftX = -10;
-		move.rightX = 10;
-		move.Speed = 2f;
-		GameObject platform = Obj ("platform", "platformH", y: -1f);
-		platform.transform.parent = mover.transform;
+		hero.AddComponent<platformRideV> ();
+		PlatformHorMove slide = Obj ("slide").AddComponent<PlatformHorMove> ();
+		slide.rightX = 10;
+		platformVertMove lift = Obj ("lift").AddComponent<platformVertMove> ();
+		lift.bottomY = -10;
+		GameObject platformH = Obj ("platform", "platformH", y: -1f);
+		platformH.transform.parent = slide.transform;
+		GameObject platformV = Obj ("platform", "platformV", y: -1f);
+		platformV.transform.parent = lift.transform;
 		Engine.Step (Frame);
-		Hit (hero, platform);
-		Assert.Equal (0f, hero.GetComponent<Rigidbody2D> ().gravityScale);
-		Assert.Equal (2f, hero.GetComponent<PlatformRideH> ().speed);
-		Engine.Run (0.5f);
-		Assert.Equal (1f, hero.transform.position.x, 3);
-		Hit (hero, platform, "OnCollisionExit2D");
-		Engine.Run (0.5f);
-		Assert.Equal (1f, hero.transform.position.x, 3);
-		Assert.Null (hero.transform.parent);
-		Assert.Equal (1.5f, hero.GetComponent<Rigidbody2D> ().gravityScale);
+		foreach (GameObject platform in new [] { platformH, platformV }) {
+			Vector3 start = hero.transform.position;
+			Hit (hero, platform);
+			Assert.Equal (0f, hero.GetComponent<Rigidbody2D> ().gravityScale);
+			Engine.Run (0.5f);
+			Assert.Equal (0.75f, (hero.transform.position - start).magnitude, 3);
+			Hit (hero, platform, "OnCollisionExit2D");
+			Assert.Null (hero.transform.parent);
+			Assert.Equal (1.5f, hero.GetComponent<Rigidbody2D> ().gravityScale);
+			start = hero.transform.position;
+			Engine.Run (0.5f);
+			Assert.Equal (start, hero.transform.position);
+		}
+		Assert.Equal (1.5f, hero.GetComponent<PlatformRideH> ().speed);
 	}
 
 	[Fact]

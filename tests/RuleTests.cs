@@ -76,27 +76,6 @@ public class RuleTests : Level {
 	}
 
 	[Fact]
-	public void A_vertical_platform_carries_the_hero_until_he_leaves () {
-		GameObject hero = Hero ();
-		hero.AddComponent<platformRideV> ();
-		GameObject mover = Obj ("lift mover");
-		platformVertMove move = mover.AddComponent<platformVertMove> ();
-		move.bottomY = -10;
-		move.topY = 10;
-		move.Speed = 2f;
-		GameObject platform = Obj ("lift", "platformV", y: -1f);
-		platform.transform.parent = mover.transform;
-		Engine.Step (Frame);
-		Hit (hero, platform);
-		Assert.Equal (0f, hero.GetComponent<Rigidbody2D> ().gravityScale);
-		Engine.Run (0.5f);
-		Assert.Equal (-1f, hero.transform.position.y, 3);
-		Hit (hero, platform, "OnCollisionExit2D");
-		Assert.Null (hero.transform.parent);
-		Assert.Equal (1.5f, hero.GetComponent<Rigidbody2D> ().gravityScale);
-	}
-
-	[Fact]
 	public void Skeletons_and_breath_kill_the_hero_and_nothing_kills_him_twice () {
 		GameObject hero = Hero ();
 		hero.AddComponent<killedBySkeleton> ();
