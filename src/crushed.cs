@@ -12,9 +12,7 @@ public class crushed : MonoBehaviour {
 		// Only a living player stops a descending crusher; its collider must be a child of the
 		// crusherMovement object.
 		if (animPlayer.GetInteger ("health") == 5 && GlobalVars.CrushDown && col.gameObject.tag == "crusher") {
-			GameObject temp = col.transform.parent.gameObject;
-			crusherMovement scriptRef = temp.gameObject.GetComponent<crusherMovement> (); 
-			scriptRef.enabled = false;
+			col.transform.parent.gameObject.GetComponent<crusherMovement> ().enabled = false;
 		}
 		
 	}

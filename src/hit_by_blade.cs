@@ -17,9 +17,7 @@ public class hit_by_blade : MonoBehaviour {
 			
 			if (col.gameObject.tag == "blade") {
 				
-				GameObject temp = col.gameObject;
-				SpinningBladeRotate temp2 = temp.gameObject.GetComponent<SpinningBladeRotate> ();
-				temp2.enabled=false;
+				col.gameObject.GetComponent<SpinningBladeRotate> ().enabled=false;
 			}
 		}
 	

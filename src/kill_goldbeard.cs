@@ -33,9 +33,7 @@ public class kill_goldbeard : MonoBehaviour {
 				
 				if (gameObject.tag == "blade") {
 					
-					GameObject temp = gameObject;
-					SpinningBladeRotate temp2 = temp.gameObject.GetComponent<SpinningBladeRotate>();
-					temp2.enabled=false;
+					gameObject.GetComponent<SpinningBladeRotate>().enabled=false;
 				
 				}
 				
@@ -43,9 +41,7 @@ public class kill_goldbeard : MonoBehaviour {
 					
 					// A crusher's parent must carry crusherMovement; after the hit it stops, and
 					// so does a blade's spin.
-					GameObject temp = transform.parent.gameObject;
-					crusherMovement temp2 = temp.gameObject.GetComponent<crusherMovement>();
-					temp2.enabled=false;
+					transform.parent.gameObject.GetComponent<crusherMovement>().enabled=false;
 				}
 				
 				// The names match the (Clone) suffix Unity gives instantiated copies; fireballs
