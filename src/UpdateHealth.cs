@@ -29,13 +29,13 @@ public class UpdateHealth : MonoBehaviour {
 				ran_once = true;
 				src.PlayOneShot (DieBitch, 1);
 				GlobalVars.runningScore = 0;
-				StartCoroutine (MyMethod ());
+				StartCoroutine (reload_level ());
 
 			}
 		}
 	}
 
-	private IEnumerator MyMethod(){
+	private IEnumerator reload_level(){
 		// Waits so the death sound plays before the reload.
 		yield return new WaitForSeconds (0.9f);
 

@@ -60,7 +60,7 @@ public class dragonAppear : MonoBehaviour {
 
 
 			creatDragon ();
-			StartCoroutine (MyMethod());	
+			StartCoroutine (attackSequence());	
 		}
 
 
@@ -69,7 +69,7 @@ public class dragonAppear : MonoBehaviour {
 	/// <summary>
 	/// Timing: breath at 1.5s, breath gone at 2.5s, dragon gone and flag cleared at 3.5s.
 	/// </summary>
-	private IEnumerator MyMethod(){
+	private IEnumerator attackSequence(){
 		yield return new WaitForSeconds (1.5f);
 		FireBreath ();
 		yield return new WaitForSeconds (1);

@@ -21,7 +21,7 @@ public class killedBySkeleton : MonoBehaviour {
 			// Health drops to 0 at once, but GBDead is set by the coroutine no earlier than the
 			// next frame.
 			animPlayer.SetInteger("health",0);
-			StartCoroutine(MyMethod());
+			StartCoroutine(markDead());
 		
 			
 			
@@ -29,7 +29,7 @@ public class killedBySkeleton : MonoBehaviour {
 		
 	}
 
-	IEnumerator MyMethod() {
+	IEnumerator markDead() {
 		
 		yield return new WaitForSeconds(0f);
 		GlobalVars.GBDead = true;

@@ -25,7 +25,7 @@ public class spawn_skull_fireball : MonoBehaviour {
 			// shot for 1 s in total.
 			if(anim.GetCurrentAnimatorStateInfo(0).IsName("fire_skull_shooting")){
 				
-				StartCoroutine(MyMethod());
+				StartCoroutine(fire_sequence());
 				can_fire = false;
 				
 			}
@@ -60,7 +60,7 @@ public class spawn_skull_fireball : MonoBehaviour {
 		}
 	}
 
-	IEnumerator MyMethod() {
+	IEnumerator fire_sequence() {
 		yield return new WaitForSeconds(0.5f);
 		launch_fireball = true;
 		yield return new WaitForSeconds(0.5f);

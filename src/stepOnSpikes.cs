@@ -28,12 +28,12 @@ public class stepOnSpikes : MonoBehaviour {
 					p.enabled = false;
 				}
 						
-					StartCoroutine(MyMethod());
+					StartCoroutine(markDead());
 				}		
 			}
 		}
 				
-		IEnumerator MyMethod() {
+		IEnumerator markDead() {
 				
 		yield return new WaitForSeconds(0f);
 		GlobalVars.GBDead = true;

@@ -19,7 +19,7 @@ public class toast : MonoBehaviour {
 			if (col.gameObject.tag == "dragon breath") {
 				
 				animPlayer.SetInteger("health",0);
-				StartCoroutine(MyMethod());
+				StartCoroutine(markDead());
 					
 				
 			}		
@@ -27,7 +27,7 @@ public class toast : MonoBehaviour {
 		
 	}
 	
-	IEnumerator MyMethod() {
+	IEnumerator markDead() {
 		
 		// GBDead is set 0.1 seconds after health drops to 0, later than for spikes or skeletons.
 		yield return new WaitForSeconds(0.1f);
