@@ -13,13 +13,13 @@ public class openExit : MonoBehaviour {
 		src = GetComponent<AudioSource>();
 		anim = GetComponent<Animator> ();
 		// Find only sees active objects, so an inactive switch counts as absent.
-		GameObject tempprefab = GameObject.Find ("switch_alt");
+		GameObject switch_alt = GameObject.Find ("switch_alt");
 
 
 		// open door straight away if there is no switch
 
 
-		if (tempprefab == null && anim.GetBool ("opened") == false) {
+		if (switch_alt == null && anim.GetBool ("opened") == false) {
 
 			ran_once = true;
 			anim.SetBool ("opened", true);
