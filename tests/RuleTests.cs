@@ -3,7 +3,7 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>
-/// The rules and branches that the jobs rest on, related cases together.
+/// The rules and branches that play rests on, related cases together.
 /// </summary>
 public class RuleTests : Level {
 

@@ -3,9 +3,9 @@ using UnityEngine.Advertisements;
 using Xunit;
 
 /// <summary>
-/// One test a job, through the scripts as a level joins them.
+/// One test for each thing the hero meets in play, through the scripts as a level joins them.
 /// </summary>
-public class JobTests : Level {
+public class PlayTests : Level {
 
 	[Fact]
 	public void Buttons_run_the_hero_right_and_left () {
